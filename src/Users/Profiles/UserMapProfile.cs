@@ -1,0 +1,17 @@
+using AutoMapper;
+using MelroTra.Models.People.DTO.View;
+using MelroTra.Models.Users.DTO.View;
+
+namespace MelroTra.Models.Users.Profiles;
+
+public class UserMapProfile : Profile
+{
+    public UserMapProfile()
+    {
+        this.CreateMap<User, UserViewModel>()
+            .ForMember(ur => ur.Roles, conf => conf.MapFrom(ur => ur.UserRoles))
+            .ForMember(af => af.Affiliate, conf => conf.Ignore())
+            .ForMember(p => p.Person, conf => conf.Ignore())
+            .ReverseMap();
+    }
+}
