@@ -17,17 +17,20 @@ public class Person
             FirstName = firstName, LastName = lastName, PhoneNumber = phoneNumber, PersonId = this.Id, GenderId
                 = GenderId
         };
+        this.PersongInformationId = this.PersonInformation.Id;
 
         this.PersonAddress = new PersonAddress(this.Id)
         {
             Country = country,
             PersonId = this.Id
         };
+        this.PersonAddressId = this.PersonAddress.Id;
 
         this.PersonSocialProfiles = new PersonSocialProfiles(this.Id)
         {
             PersonId = this.Id
         };
+        this.PersonSocialProfilesId = this.PersonSocialProfiles.Id;
     }
 
     public string Id { get; set; }
