@@ -8,14 +8,14 @@ public class Person
                       .ToString();
     }
 
-    public Person(string firstName, string lastName, string phoneNumber, string country, int GenderId = 1)
+    public Person(string firstName, string lastName, string phoneNumber, string country, int genderId = 1)
     {
         this.Id = Guid.NewGuid()
                       .ToString();
         this.PersonInformation = new PersonInformation(this.Id)
         {
             FirstName = firstName, LastName = lastName, PhoneNumber = phoneNumber, PersonId = this.Id, GenderId
-                = GenderId
+                = genderId
         };
         this.PersongInformationId = this.PersonInformation.Id;
 

@@ -4,9 +4,9 @@ namespace MelroTra.Models.People;
 
 public class PersonGender
 {
-    public PersonGender(int Id = 1)
+    public PersonGender(int id = 1)
     {
-        this.Id = Id;
+        this.Id = id;
     }
 
     [Key]
