@@ -101,9 +101,8 @@ public class User
 
         var seed = GenerateSeed(ids);
 
-        var walletsAccounts = GenerateEthereumAddresses(seed, walletIndex + 1);
-        var result = walletsAccounts[walletIndex];
-        return result.Item1;
+        var addresses = GenerateEthereumAddresses(seed, walletIndex + 1);
+        return addresses[walletIndex].Item1;
     }
 
     public string GetBitcoinAddress(int walletIndex)
@@ -123,9 +122,8 @@ public class User
 
         var seed = GenerateSeed(ids);
 
-        var walletsAccounts = GenerateBitcoinAddresses(seed, walletIndex + 1);
-        var result = walletsAccounts[walletIndex];
-        return result.Item1;
+        var addresses = GenerateBitcoinAddresses(seed, walletIndex + 1);
+        return addresses[walletIndex].Item1;
     }
 
     private static byte[] GenerateSeed(List<string> ids)
@@ -145,11 +143,11 @@ public class User
         for (int i = 0; i < count; i++)
         {
             var derivedKey = masterKey.Derive(new KeyPath($"m/44'/0'/0'/0/{i}"));
-            var privateKeyBytes = derivedKey.PrivateKey.GetBitcoinSecret(Network.Main);
-            var bitcoinAddress = privateKeyBytes.PubKey.GetAddress(ScriptPubKeyType.Legacy, Network.Main);
+            var bitcoinSecret = derivedKey.PrivateKey.GetBitcoinSecret(Network.Main);
+            var bitcoinAddress = bitcoinSecret.PubKey.GetAddress(ScriptPubKeyType.Legacy, Network.Main);
 
             addresses.Add((bitcoinAddress.ToString(),
-                           privateKeyBytes.ToString()));
+                           bitcoinSecret.ToString()));
         }
 
         return addresses;
