@@ -28,7 +28,7 @@ public class UserConfiguration : IEntityTypeConfiguration<User>
                .WithMany()
                .OnDelete(DeleteBehavior.Restrict);
 
-        builder.Property(a => a.ApplicationUserId)
+        builder.Property(au => au.ApplicationUserId)
                .IsRequired();
 
         builder.Property(p => p.PersonId)
@@ -40,7 +40,7 @@ public class UserConfiguration : IEntityTypeConfiguration<User>
         builder.Property(ib => ib.IsBlocked)
                .HasDefaultValue(false);
 
-        builder.Property(ib => ib.BlockReason)
+        builder.Property(br => br.BlockReason)
                .IsRequired(false);
 
         builder.HasIndex(si => si.SecurityId)

@@ -18,8 +18,8 @@ public class UsersRolesConfiguration : IEntityTypeConfiguration<UserRole>
                .WithMany(ur => ur.UserRoles)
                .HasForeignKey(fk => fk.UserId);
 
-        builder.HasOne(bc => bc.Role)
-               .WithMany(c => c.UserRoles)
-               .HasForeignKey(bc => bc.RoleId);
+        builder.HasOne(r => r.Role)
+               .WithMany(ur => ur.UserRoles)
+               .HasForeignKey(fk => fk.RoleId);
     }
 }
